@@ -49,7 +49,7 @@ namespace test
             for (int i = 0; i < 12; i++)
             {
                 List<int> strokeAbleIndex = new List<int>() { 0, 1, 2, 3, 4, 5, 6 };
-                List<int> stringAbleIndex = new List<int>() { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12 };
+                List<int> stringAbleIndex = new List<int>() { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
                 for (int j = 0; j < 6; j++)
                 {
                     if (ar[i, j] != null && ar[i, j + 1] != null)
@@ -79,8 +79,8 @@ namespace test
                     }
                     stringAbleIndex.Remove(kk);
                 togaha2:
-                    int shomal = stringAbleIndex[random.Next(0, strokeAbleIndex.Count)];
-                    int shomal2 = stringAbleIndex[random.Next(0, strokeAbleIndex.Count)];
+                    int shomal = stringAbleIndex[random.Next(0, stringAbleIndex.Count)];
+                    int shomal2 = stringAbleIndex[random.Next(0, stringAbleIndex.Count)];
                     if (shomal == shomal2)
                     {
                         goto togaha2;
