@@ -66,7 +66,12 @@ namespace test
                     strokeAbleIndex.Remove(b);
                     strokeAbleIndex.Remove(b + 1);
                     strokeAbleIndex.Remove(b + 2);
+                togaha3:
                     int newStroke = strokeAbleIndex[random.Next(0, strokeAbleIndex.Count)];
+                    if (ar[kk, newStroke] != null)
+                    {
+                        goto togaha3;
+                    }
                     ar[kk, newStroke] = a;
                     strokeAbleIndex.Remove(newStroke);
 

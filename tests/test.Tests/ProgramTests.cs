@@ -65,6 +65,7 @@ namespace test.Tests
                     Assert.Single(pairs);
                     Assert.Contains(pairs[0], new[] { 0, 2, 5 });
                     starts.Add(pairs[0]);
+                    Assert.Equal(pairs[0] == 0 ? 5 : 2, grid.SelectMany(line => line).Count(cell => cell == t));
                 }
                 Assert.All(new[] { 0, 2, 5 }, s => Assert.Equal(4, starts.Count(x => x == s)));
                 for (int j = 0; j < 7; j++)
