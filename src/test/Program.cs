@@ -6,20 +6,20 @@ namespace test
 {
     class Program
     {
-        public static string[,] ar = new string[12, 7];
-        public static List<int> ars = new List<int>();
+        public static string[,] timetable = new string[12, 7];
+        public static List<int> pickedRows = new List<int>();
 
         public static bool check(int i)
         {
-            int wanted = 0;
-            for (int c = 0; c < ars.Count; c++)
+            int taken = 0;
+            for (int c = 0; c < pickedRows.Count; c++)
             {
-                if (ars[c] == i)
+                if (pickedRows[c] == i)
                 {
-                    wanted = 1;
+                    taken = 1;
                 }
             }
-            if (wanted == 1)
+            if (taken == 1)
             {
                 return false;
             }
@@ -34,7 +34,7 @@ namespace test
             {
                 for (int j = 0; j < 7; j++)
                 {
-                    Console.Write(ar[i, j] + " ");
+                    Console.Write(timetable[i, j] + " ");
                 }
 
                 Console.WriteLine();
@@ -52,11 +52,11 @@ namespace test
                 List<int> stringAbleIndex = new List<int>() { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
                 for (int j = 0; j < 6; j++)
                 {
-                    if (ar[i, j] != null && ar[i, j + 1] != null)
+                    if (timetable[i, j] != null && timetable[i, j + 1] != null)
                     {
                         kk = i;
                         b = j;
-                        a = ar[i, j];
+                        a = timetable[i, j];
                         break;
 
                     }
@@ -68,11 +68,11 @@ namespace test
                     strokeAbleIndex.Remove(b + 2);
                 togaha3:
                     int newStroke = strokeAbleIndex[random.Next(0, strokeAbleIndex.Count)];
-                    if (ar[kk, newStroke] != null)
+                    if (timetable[kk, newStroke] != null)
                     {
                         goto togaha3;
                     }
-                    ar[kk, newStroke] = a;
+                    timetable[kk, newStroke] = a;
                     strokeAbleIndex.Remove(newStroke);
 
                 togaha:
@@ -90,14 +90,14 @@ namespace test
                     {
                         goto togaha2;
                     }
-                    if (ar[shomal, ranome] != null || ar[shomal2, ranome2] != null)
+                    if (timetable[shomal, ranome] != null || timetable[shomal2, ranome2] != null)
                     {
                         goto togaha;
                     }
                     else
                     {
-                        ar[shomal, ranome] = a;
-                        ar[shomal2, ranome2] = a;
+                        timetable[shomal, ranome] = a;
+                        timetable[shomal2, ranome2] = a;
                     }
 
                 }
@@ -111,9 +111,9 @@ namespace test
             {
                 for (int j = 0; j < 7; j++)
                 {
-                    if (ar[i, j] == null)
+                    if (timetable[i, j] == null)
                     {
-                        ar[i, j] = "_";
+                        timetable[i, j] = "_";
                     }
                 }
             }
@@ -144,9 +144,9 @@ namespace test
                     while (true)
                     {
                         rn = rndom.Next(12);
-                        if (!ars.Any())
+                        if (!pickedRows.Any())
                         {
-                            ars.Add(rn);
+                            pickedRows.Add(rn);
                             break;
                         }
                         if (!check(rn))
@@ -155,9 +155,9 @@ namespace test
                         }
                         if (check(rn))
                         {
-                            ars.Add(rn);
+                            pickedRows.Add(rn);
                         }
-                        if (ars.Count > 11)
+                        if (pickedRows.Count > 11)
                         {
                             found = false;
                             break;
@@ -166,9 +166,9 @@ namespace test
                     }
                 }
 
-                for (i = 0; i <= ars.Count - 1; i += 1)
+                for (i = 0; i <= pickedRows.Count - 1; i += 1)
                 {
-                    int d = ars[i];
+                    int d = pickedRows[i];
                     int teach = rndom.Next(0, all.Count);
                     int item = all[teach];
 
@@ -197,8 +197,8 @@ namespace test
                             all.Remove(5);
                         }
                     }
-                    ar[d, item] = teacher[j];
-                    ar[d, item + 1] = teacher[j];
+                    timetable[d, item] = teacher[j];
+                    timetable[d, item + 1] = teacher[j];
                     j += 1;
                 }
             }

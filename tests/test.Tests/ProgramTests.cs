@@ -11,8 +11,8 @@ namespace test.Tests
     {
         static string[][] run()
         {
-            Program.ar = new string[12, 7];
-            Program.ars.Clear();
+            Program.timetable = new string[12, 7];
+            Program.pickedRows.Clear();
             StringWriter output = new StringWriter();
             TextWriter old = Console.Out;
             Console.SetOut(output);
@@ -79,9 +79,9 @@ namespace test.Tests
         [Fact]
         public void CheckIsFalseOnlyForATakenRow()
         {
-            Program.ars.Clear();
-            Program.ars.Add(3);
-            Program.ars.Add(7);
+            Program.pickedRows.Clear();
+            Program.pickedRows.Add(3);
+            Program.pickedRows.Add(7);
             Assert.False(Program.check(3));
             Assert.False(Program.check(7));
             Assert.True(Program.check(4));
