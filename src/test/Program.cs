@@ -43,61 +43,61 @@ namespace test
         public void fillTheory()
         {
             Random random = new Random();
-            int kk = 0;
-            int b = 0;
-            string a = "";
+            int ownRow = 0;
+            int start = 0;
+            string teacher = "";
             for (int i = 0; i < 12; i++)
             {
-                List<int> strokeAbleIndex = new List<int>() { 0, 1, 2, 3, 4, 5, 6 };
-                List<int> stringAbleIndex = new List<int>() { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
+                List<int> freePeriods = new List<int>() { 0, 1, 2, 3, 4, 5, 6 };
+                List<int> freeRows = new List<int>() { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
                 for (int j = 0; j < 6; j++)
                 {
                     if (timetable[i, j] != null && timetable[i, j + 1] != null)
                     {
-                        kk = i;
-                        b = j;
-                        a = timetable[i, j];
+                        ownRow = i;
+                        start = j;
+                        teacher = timetable[i, j];
                         break;
 
                     }
                 }
-                if (b == 0)
+                if (start == 0)
                 {
-                    strokeAbleIndex.Remove(b);
-                    strokeAbleIndex.Remove(b + 1);
-                    strokeAbleIndex.Remove(b + 2);
-                togaha3:
-                    int newStroke = strokeAbleIndex[random.Next(0, strokeAbleIndex.Count)];
-                    if (timetable[kk, newStroke] != null)
+                    freePeriods.Remove(start);
+                    freePeriods.Remove(start + 1);
+                    freePeriods.Remove(start + 2);
+                pickOwnPeriod:
+                    int ownPeriod = freePeriods[random.Next(0, freePeriods.Count)];
+                    if (timetable[ownRow, ownPeriod] != null)
                     {
-                        goto togaha3;
+                        goto pickOwnPeriod;
                     }
-                    timetable[kk, newStroke] = a;
-                    strokeAbleIndex.Remove(newStroke);
+                    timetable[ownRow, ownPeriod] = teacher;
+                    freePeriods.Remove(ownPeriod);
 
-                togaha:
-                    int ranome = strokeAbleIndex[random.Next(0, strokeAbleIndex.Count)];
-                    int ranome2 = strokeAbleIndex[random.Next(0, strokeAbleIndex.Count)];
-                    if (ranome == ranome2)
+                pickPeriods:
+                    int period = freePeriods[random.Next(0, freePeriods.Count)];
+                    int period2 = freePeriods[random.Next(0, freePeriods.Count)];
+                    if (period == period2)
                     {
-                        goto togaha;
+                        goto pickPeriods;
                     }
-                    stringAbleIndex.Remove(kk);
-                togaha2:
-                    int shomal = stringAbleIndex[random.Next(0, stringAbleIndex.Count)];
-                    int shomal2 = stringAbleIndex[random.Next(0, stringAbleIndex.Count)];
-                    if (shomal == shomal2)
+                    freeRows.Remove(ownRow);
+                pickRows:
+                    int row = freeRows[random.Next(0, freeRows.Count)];
+                    int row2 = freeRows[random.Next(0, freeRows.Count)];
+                    if (row == row2)
                     {
-                        goto togaha2;
+                        goto pickRows;
                     }
-                    if (timetable[shomal, ranome] != null || timetable[shomal2, ranome2] != null)
+                    if (timetable[row, period] != null || timetable[row2, period2] != null)
                     {
-                        goto togaha;
+                        goto pickPeriods;
                     }
                     else
                     {
-                        timetable[shomal, ranome] = a;
-                        timetable[shomal2, ranome2] = a;
+                        timetable[row, period] = teacher;
+                        timetable[row2, period2] = teacher;
                     }
 
                 }
