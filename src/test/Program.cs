@@ -127,12 +127,12 @@ namespace test
         }
         public void practicle()
         {
-            Random rndom = new Random();
-            List<int> all = new List<int> { 0, 2, 5 };
+            Random random = new Random();
+            List<int> starts = new List<int> { 0, 2, 5 };
             int j = 0;
-            int trueNum = 0;
-            int trueNum2 = 0;
-            int trueNum3 = 0;
+            int count0 = 0;
+            int count2 = 0;
+            int count5 = 0;
             int i;
             string[] teacher = new string[] { "t1", "t2", "t3", "t4", "t5", "t6", "t7", "t8", "t9", "t10", "t11", "t12"};
             while (j < 12)
@@ -143,7 +143,7 @@ namespace test
                     int rn = 0;
                     while (true)
                     {
-                        rn = rndom.Next(12);
+                        rn = random.Next(12);
                         if (!pickedRows.Any())
                         {
                             pickedRows.Add(rn);
@@ -168,37 +168,36 @@ namespace test
 
                 for (i = 0; i <= pickedRows.Count - 1; i += 1)
                 {
-                    int d = pickedRows[i];
-                    int teach = rndom.Next(0, all.Count);
-                    int item = all[teach];
+                    int row = pickedRows[i];
+                    int start = starts[random.Next(0, starts.Count)];
 
-                    if (item == 0)
+                    if (start == 0)
                     {
-                        trueNum += 1;
-                        if (trueNum == 4)
+                        count0 += 1;
+                        if (count0 == 4)
                         {
-                            all.Remove(0);
+                            starts.Remove(0);
                         }
                     }
-                    if (item == 2)
+                    if (start == 2)
                     {
-                        trueNum2 += 1;
-                        if (trueNum2 == 4)
+                        count2 += 1;
+                        if (count2 == 4)
                         {
-                            all.Remove(2);
+                            starts.Remove(2);
                         }
 
                     }
-                    if (item == 5)
+                    if (start == 5)
                     {
-                        trueNum3 += 1;
-                        if (trueNum3 == 4)
+                        count5 += 1;
+                        if (count5 == 4)
                         {
-                            all.Remove(5);
+                            starts.Remove(5);
                         }
                     }
-                    timetable[d, item] = teacher[j];
-                    timetable[d, item + 1] = teacher[j];
+                    timetable[row, start] = teacher[j];
+                    timetable[row, start + 1] = teacher[j];
                     j += 1;
                 }
             }
