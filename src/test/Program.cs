@@ -205,9 +205,9 @@ namespace test
 
         static void Main(string[] args)
         {
-            string[] studentName = new string[] { "t1", "t2", "t3", "t4", "t5" };
+            string[] teachers = new string[] { "t1", "t2", "t3", "t4", "t5" };
             Program p = new Program();
-            p.insert(studentName);
+            p.insert(teachers);
 
             Console.ReadKey();
         }
